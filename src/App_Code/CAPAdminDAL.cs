@@ -1,4 +1,3 @@
-using System;
 using System.Configuration;
 using System.Data;
 using Mono.Data.Sqlite;
