@@ -21,10 +21,9 @@ public partial class General_rpttimetable : System.Web.UI.Page
     public string GetTimeTable(int CourseId, int BranchId, int SemesterId, int Section, string Course, string Branch, string Semester)
     {
         StringBuilder sb = new StringBuilder();
-        CAPAdminDAL excel = new CAPAdminDAL();
-        DataSet ds = new DataSet();
+        CAPAdminDAL cmnadmin = new CAPAdminDAL();
         int ret = 0;
-        ds = excel.GetTimeTable(CourseId, SemesterId, BranchId, Section, ref ret);
+        DataSet ds = cmnadmin.GetTimeTable(CourseId, SemesterId, BranchId, Section, ref ret);
         if (ds.Tables.Count > 0)
         {
             if (ds.Tables[0].Rows.Count > 0)
