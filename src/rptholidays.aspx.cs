@@ -15,7 +15,7 @@ public partial class General_rptholidays : System.Web.UI.Page
    [Ajax.AjaxMethod]
    public string ShowHolidaysList(string fromdate, string todate)
    {
-       StringBuilder sbPrintAttList = new StringBuilder();
+       StringBuilder sbHolidaysList = new StringBuilder();
        CAPAdminDAL cmnadmin = new CAPAdminDAL();
        fromdate = General.DateConversion(fromdate);
        todate = General.DateConversion(todate);
@@ -24,35 +24,35 @@ public partial class General_rptholidays : System.Web.UI.Page
        {
            if (dt.Rows.Count > 0)
            {
-               sbPrintAttList.Append("<table class='popupTable' width='60%' cellpadding='2' cellspacing='0' id='tblholidays'>");
-               sbPrintAttList.Append("<tr class='gvHeaderStyle'>");
-               sbPrintAttList.Append("<td align='left'>Reason</td>");
-               sbPrintAttList.Append("<td align='center'>From</td>");
-               sbPrintAttList.Append("<td align='center'>To</td>");
-               sbPrintAttList.Append("<td align='right'>No.Of Days</td>");               
-               sbPrintAttList.Append("</tr>");
+               sbHolidaysList.Append("<table class='popupTable' width='60%' cellpadding='2' cellspacing='0' id='tblholidays'>");
+               sbHolidaysList.Append("<tr class='gvHeaderStyle'>");
+               sbHolidaysList.Append("<td align='left'>Reason</td>");
+               sbHolidaysList.Append("<td align='center'>From</td>");
+               sbHolidaysList.Append("<td align='center'>To</td>");
+               sbHolidaysList.Append("<td align='right'>No.Of Days</td>");               
+               sbHolidaysList.Append("</tr>");
                int leaves = 0;
                foreach (DataRow dr in dt.Rows)
                {
-                   sbPrintAttList.Append("<tr>");
-                   sbPrintAttList.Append("<td align='left'>" + dr["holidayname"].ToString() + "</td>");
-                   sbPrintAttList.Append("<td align='center'>" + dr["HDDate"].ToString() + "</td>");
-                   sbPrintAttList.Append("<td align='center'>" + dr["todate"].ToString() + "</td>");
-                   sbPrintAttList.Append("<td align='right'>" + dr["noofdays"].ToString() + "</td>");
-                   sbPrintAttList.Append("</tr>");
+                   sbHolidaysList.Append("<tr>");
+                   sbHolidaysList.Append("<td align='left'>" + dr["holidayname"].ToString() + "</td>");
+                   sbHolidaysList.Append("<td align='center'>" + dr["HDDate"].ToString() + "</td>");
+                   sbHolidaysList.Append("<td align='center'>" + dr["todate"].ToString() + "</td>");
+                   sbHolidaysList.Append("<td align='right'>" + dr["noofdays"].ToString() + "</td>");
+                   sbHolidaysList.Append("</tr>");
                    leaves = leaves + Convert.ToInt16(dr["noofdays"]);
                }
-               sbPrintAttList.Append("<tr><td align='right' colspan='3'><b>Total</b></td><td align='right'><b>" + leaves + "</b></td></tr>");
-               sbPrintAttList.Append("</table>");
+               sbHolidaysList.Append("<tr><td align='right' colspan='3'><b>Total</b></td><td align='right'><b>" + leaves + "</b></td></tr>");
+               sbHolidaysList.Append("</table>");
            }
            else
            {
-               sbPrintAttList.Append("<span class='style24'>No holidays between " + HttpUtility.HtmlEncode(fromdate) + " and " + HttpUtility.HtmlEncode(todate) + "</span>");
+               sbHolidaysList.Append("<span class='style24'>No holidays between " + HttpUtility.HtmlEncode(fromdate) + " and " + HttpUtility.HtmlEncode(todate) + "</span>");
            }
        }
        else
-           sbPrintAttList.Append("<span class='style24'>Error while getting holodays list</span>");
-       return sbPrintAttList.ToString();
+           sbHolidaysList.Append("<span class='style24'>Error while getting holodays list</span>");
+       return sbHolidaysList.ToString();
    }
    #endregion ShowHolidaysList
 }
